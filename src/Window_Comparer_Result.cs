@@ -63,7 +63,7 @@ namespace SaveViewer
             this.dgv_Result.AllowUserToAddRows = false;
             this.dgv_Result.AllowUserToDeleteRows = false;
             this.dgv_Result.AllowUserToResizeRows = false;
-            this.dgv_Result.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgv_Result.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgv_Result.ColumnCount = 4;
             this.dgv_Result.Columns[0].HeaderText = "Line A";
             this.dgv_Result.Columns[1].HeaderText = "File A";
