@@ -202,7 +202,7 @@ namespace DiffEngineLibrary
         // Whether the other search's path on that diagonal reaches x or beyond.
         private static bool reaches(int[] v, int index, int x)
         {
-            return index >= 0 && index < v.Length && v[index] >= 0 && v[index] >= x;
+            return index >= 0 && index < v.Length && v[index] >= x;
         }
     }
 }
