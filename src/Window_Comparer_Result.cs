@@ -12,14 +12,19 @@ namespace SaveViewer
     /// Lists file A and file B side by side: unchanged lines white, changed lines khaki, lines
     /// deleted from A salmon and lines added in B pale green.
     /// </summary>
-    public class Window_Comparer_Result : Form
+    public class Window_Comparer_Result : Window_Result
     {
-        private System.Windows.Forms.DataGridView dgv_Result;
-
         public Window_Comparer_Result(DiffList_TextFile source, DiffList_TextFile destination, ArrayList diffLines, double seconds)
+            : base("Results: " + seconds.ToString("0.000") + " secs.", DataGridViewAutoSizeColumnsMode.DisplayedCells)
         {
-            this.InitializeComponent();
-            this.Text = "Results: " + seconds.ToString("0.000") + " secs.";
+            this.ClientSize = new Size(784, 461);
+            this.StartPosition = FormStartPosition.CenterParent;
+            DataGridView grid = this.getDataGridView();
+            grid.ColumnCount = 4;
+            grid.Columns[0].HeaderText = "Line A";
+            grid.Columns[1].HeaderText = "File A";
+            grid.Columns[2].HeaderText = "Line B";
+            grid.Columns[3].HeaderText = "File B";
 
             List<DataGridViewRow> rows = new List<DataGridViewRow>();
             foreach (DiffResultSpan span in diffLines)
@@ -34,7 +39,7 @@ namespace SaveViewer
                 for (int i = 0; i < span.Length; i++)
                 {
                     DataGridViewRow r = new DataGridViewRow();
-                    r.CreateCells(this.dgv_Result);
+                    r.CreateCells(grid);
                     if (span.SourceIndex >= 0)
                     {
                         r.Cells[0].Value = span.SourceIndex + i + 1;
@@ -49,44 +54,7 @@ namespace SaveViewer
                     rows.Add(r);
                 }
             }
-            this.dgv_Result.Rows.AddRange(rows.ToArray());
-        }
-
-        private void InitializeComponent()
-        {
-            this.dgv_Result = new System.Windows.Forms.DataGridView();
-            ((System.ComponentModel.ISupportInitialize)(this.dgv_Result)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // dgv_Result
-            // 
-            this.dgv_Result.AllowUserToAddRows = false;
-            this.dgv_Result.AllowUserToDeleteRows = false;
-            this.dgv_Result.AllowUserToResizeRows = false;
-            this.dgv_Result.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
-            this.dgv_Result.ColumnCount = 4;
-            this.dgv_Result.Columns[0].HeaderText = "Line A";
-            this.dgv_Result.Columns[1].HeaderText = "File A";
-            this.dgv_Result.Columns[2].HeaderText = "Line B";
-            this.dgv_Result.Columns[3].HeaderText = "File B";
-            this.dgv_Result.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dgv_Result.Location = new System.Drawing.Point(0, 0);
-            this.dgv_Result.Name = "dgv_Result";
-            this.dgv_Result.ReadOnly = true;
-            this.dgv_Result.RowHeadersVisible = false;
-            this.dgv_Result.Size = new System.Drawing.Size(784, 461);
-            this.dgv_Result.TabIndex = 0;
-            // 
-            // Window_Comparer_Result
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(784, 461);
-            this.Controls.Add(this.dgv_Result);
-            this.Name = "Window_Comparer_Result";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            ((System.ComponentModel.ISupportInitialize)(this.dgv_Result)).EndInit();
-            this.ResumeLayout(false);
+            grid.Rows.AddRange(rows.ToArray());
         }
     }
 }

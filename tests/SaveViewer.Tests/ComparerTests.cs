@@ -27,7 +27,7 @@ namespace SaveViewer.Tests
             List<string> shown = null;
             whenShown(f => f is Window_Comparer_Result, result =>
             {
-                DataGridView grid = get<DataGridView>(result, "dgv_Result");
+                DataGridView grid = ((Window_Result)result).getDataGridView();
                 shown = rows(grid).Select((cells, i) => string.Join(" ", cells) + " " + grid.Rows[i].DefaultCellStyle.BackColor.Name).ToList();
                 result.Close();
             });
