@@ -155,14 +155,23 @@ namespace SaveViewer
             openFileDialog_Savegame.InitialDirectory = savegameFolder;
             if (openFileDialog_Savegame.ShowDialog() == DialogResult.OK)  // Test result.
             {
-                openSaveFile(openFileDialog_Savegame.FileName);
+                try
+                {
+                    openSaveFile(openFileDialog_Savegame.FileName);
+                }
+                catch (Exception)
+                {
+                    this.Text = "SaveViewer (ERROR:" + openFileDialog_Savegame.FileName + ")";
+                    l_Status_Text.Text = "Error at loading save file '" + openFileDialog_Savegame.FileName + "'.";
+                }
             }
         }
 
 
         private void tsmi_Scan_Click(object sender, EventArgs e)
         {
-            if (windowScanner == null || windowScanner.IsDisposed)
+            // Scanning needs a loaded save.
+            if (esfFile != null && (windowScanner == null || windowScanner.IsDisposed))
             {
                 // A null sender marks a call from tsmi_ScanHere_Click, which scans only the
                 // selected branch. Any other sender scans the whole save.
@@ -191,7 +200,15 @@ namespace SaveViewer
         {
             if (esfFileNameFull != null)
             {
-                openSaveFile(esfFileNameFull);
+                try
+                {
+                    openSaveFile(esfFileNameFull);
+                }
+                catch (Exception)
+                {
+                    this.Text = "SaveViewer (ERROR:" + esfFileNameFull + ")";
+                    l_Status_Text.Text = "Error at loading save file '" + esfFileNameFull + "'.";
+                }
             }
         }
 
@@ -267,6 +284,10 @@ namespace SaveViewer
         /// </summary>
         private void tsmi_ExportSavegame_Click(object sender, EventArgs e)
         {
+            if (esfFile == null)
+            {
+                return;
+            }
             l_Status_Text.Text = "Exporting savegame...";
 
             String exportFile = Path.GetFileNameWithoutExtension(esfFileName) + ".txt";
@@ -634,7 +655,10 @@ namespace SaveViewer
 
         private void cb_DisplayRecords_CheckedChanged(object sender, EventArgs e)
         {
-            inspect(this.dgv_InspectorResult);
+            if (tv_Nodes.SelectedNode != null)
+            {
+                inspect(this.dgv_InspectorResult);
+            }
         }
 
         /// <summary>
@@ -654,7 +678,8 @@ namespace SaveViewer
         /// </summary>
         private void tv_Nodes_MouseUp(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            // The menu's items all act on the selected node.
+            if (e.Button == MouseButtons.Right && tv_Nodes.SelectedNode != null)
             {
                 cms_Tree.Show(Cursor.Position);
             }
@@ -804,14 +829,14 @@ namespace SaveViewer
                 t = tv_Nodes.SelectedNode;
                 try
                 {
-                    // If the current node has no children, treeNode stays null. The calls below
-                    // then throw, and the catch reports the bookmark as invalid.
+                    // If no child of the current node has this name, treeNode stays null. The
+                    // calls below then throw, and the catch reports the bookmark as invalid.
                     TreeNode treeNode = null;
                     for (int j = 0; j < t.Nodes.Count; j++)
                     {
-                        treeNode = t.Nodes[j];
-                        if (treeNode.Text == path[i])
+                        if (t.Nodes[j].Text == path[i])
                         {
+                            treeNode = t.Nodes[j];
                             break;
                         }
                     }

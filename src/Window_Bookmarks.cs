@@ -60,6 +60,12 @@ namespace SaveViewer
                 // A bool cell prints as "False", so only unticked rows are copied back.
                 if (r.Cells[2].Value.ToString() == "False")
                 {
+                    // Names are the keys, so a name kept twice is refused and the edits stay open.
+                    if (this.bookmarks.ContainsKey(r.Cells[0].Value.ToString()))
+                    {
+                        MessageBox.Show("Bookmark name '" + r.Cells[0].Value + "' is used twice.", "Invalid Bookmark");
+                        return;
+                    }
                     this.bookmarks.Add(r.Cells[0].Value.ToString(), r.Cells[1].Value.ToString());
                 }
             }

@@ -76,6 +76,29 @@ namespace SaveViewer.Tests
         }
 
         [Fact]
+        public void a_name_kept_twice_in_the_manager_is_refused_and_can_be_mended()
+        {
+            addIniLines("bookmark.0-0 = 0-0", "bookmark.0-1 = 0-1");
+            Viewer viewer = open(writeSave());
+            string message = null;
+            whenShown(f => f.Text == "Invalid Bookmark", box =>
+            {
+                message = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box) as string;
+                box.Close();
+            });
+            whenShown(f => f is Window_Bookmarks, manager =>
+            {
+                get<DataGridView>(manager, "dgv_Bookmarks").Rows[1].Cells[0].Value = message == null ? "0-0" : "army";
+                get<Button>(manager, "b_Save").PerformClick();
+            });
+
+            click(viewer, "tsmi_ManageBookmarks");
+
+            Assert.Equal("Bookmark name '0-0' is used twice.", message);
+            Assert.Equal(new[] { "0-0", "army" }, bookmarkItems(viewer));
+        }
+
+        [Fact]
         public void closing_writes_the_bookmarks_into_the_ini_and_keeps_the_other_lines()
         {
             string[] settings = File.ReadAllLines("SaveViewer.ini");

@@ -73,6 +73,21 @@ namespace SaveViewer.Tests
         }
 
         [Fact]
+        public void before_a_node_is_selected_display_records_shows_nothing_and_the_tree_menu_stays_shut()
+        {
+            Viewer viewer = open(writeSave());
+            TreeView tree = get<TreeView>(viewer, "tv_Nodes");
+
+            get<CheckBox>(viewer, "cb_DisplayRecords").Checked = false;
+            typeof(Viewer).GetMethod("tv_Nodes_MouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(viewer, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+
+            Assert.Null(tree.SelectedNode);
+            Assert.Empty(rows(get<DataGridView>(viewer, "dgv_InspectorResult")));
+            Assert.False(get<ContextMenuStrip>(viewer, "cms_Tree").Visible);
+        }
+
+        [Fact]
         public void a_record_block_lists_its_entries_by_number()
         {
             Viewer viewer = open(writeSave());
@@ -96,6 +111,10 @@ namespace SaveViewer.Tests
             select(viewer, 1, 0);
 
             Assert.Equal("1500", rows(get<DataGridView>(viewer, "dgv_InspectorResult"))[1][1]);
+
+            File.WriteAllText(save, "not a save");
+            click(viewer, "tsmi_Reload");
+            Assert.Equal("SaveViewer (ERROR:" + save + ")", viewer.Text);
         }
 
         [Fact]

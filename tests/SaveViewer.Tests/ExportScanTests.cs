@@ -31,6 +31,19 @@ namespace SaveViewer.Tests
         }
 
         [Fact]
+        public void export_and_scan_do_nothing_before_a_save_is_loaded()
+        {
+            Viewer viewer = new Viewer(new string[0]);
+            viewer.Show();
+
+            click(viewer, "tsmi_ExportSavegame");
+            click(viewer, "tsmi_Scan");
+
+            Assert.Equal(new[] { "SaveViewer.ini" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+            Assert.Null(get<Window_Scanner>(viewer, "windowScanner"));
+        }
+
+        [Fact]
         public void export_from_here_writes_only_the_selected_branch()
         {
             Viewer viewer = open(writeSave());
