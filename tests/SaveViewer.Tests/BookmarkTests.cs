@@ -83,7 +83,7 @@ namespace SaveViewer.Tests
             string message = null;
             whenShown(f => f.Text == "Invalid Bookmark", box =>
             {
-                message = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box) as string;
+                message = get<string>(box, "msgbox_text");
                 box.Close();
             });
             whenShown(f => f is Window_Bookmarks, manager =>

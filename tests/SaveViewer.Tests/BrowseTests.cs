@@ -79,8 +79,7 @@ namespace SaveViewer.Tests
             TreeView tree = get<TreeView>(viewer, "tv_Nodes");
 
             get<CheckBox>(viewer, "cb_DisplayRecords").Checked = false;
-            typeof(Viewer).GetMethod("tv_Nodes_MouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(viewer, new object[] { tree, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+            call(viewer, "tv_Nodes_MouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
 
             Assert.Null(tree.SelectedNode);
             Assert.Empty(rows(get<DataGridView>(viewer, "dgv_InspectorResult")));

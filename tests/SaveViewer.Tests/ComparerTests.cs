@@ -50,7 +50,7 @@ namespace SaveViewer.Tests
             bool resultShown = false;
             whenShown(f => f.GetType().Name == "MessageBoxForm", box =>
             {
-                message = box.Text + ": " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                message = box.Text + ": " + get<string>(box, "msgbox_text");
                 box.Close();
             });
             whenShown(f => f is Window_Comparer_Result, result => resultShown = true);

@@ -187,9 +187,9 @@ namespace SaveViewer.Tests
             pump();
         }
 
-        protected static void call(object o, string method)
+        protected static void call(object o, string method, EventArgs args = null)
         {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, args ?? EventArgs.Empty });
         }
 
         protected static void pump(Func<bool> until = null)
