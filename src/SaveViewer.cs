@@ -121,11 +121,11 @@ namespace SaveViewer
                 if (entry.Key.StartsWith("bookmark."))
                 {
                     String b = entry.Key.Substring(9);
-                    bookmarks.Add(b, (String)entry.Value);
+                    bookmarks.Add(b, entry.Value);
                 }
                 if (entry.Key.StartsWith("skipNodeExport"))
                 {
-                    skipNodesExport.Add((String)entry.Value);
+                    skipNodesExport.Add(entry.Value);
                 }
             }
             refreshMenuBookmarks();
@@ -220,7 +220,7 @@ namespace SaveViewer
             String[] path = bookmarks[k].Split('-');
             try
             {
-                TreeNode t = (TreeNode)tv_Nodes.Nodes[0];
+                TreeNode t = tv_Nodes.Nodes[0];
                 // Setting SelectedNode raises AfterSelect, and updateTree then adds that node's
                 // children. This is why the next index can be looked up on the node just selected.
                 tv_Nodes.SelectedNode = t;
@@ -233,7 +233,7 @@ namespace SaveViewer
                     {
                         // An index past the node's child count throws here, which ends navigation
                         // with a status message.
-                        TreeNode treeNode = (TreeNode)t.Nodes[selKey];
+                        TreeNode treeNode = t.Nodes[selKey];
                         tv_Nodes.SelectedNode = treeNode;
                     }
                     catch (Exception)
@@ -314,7 +314,7 @@ namespace SaveViewer
             ParentNode pn = dicTreeNodeKey2ParentNode[Convert.ToInt32(treeNode.Name)];
 
             List<String> parseNodesContent = new List<String>();
-            parseNodesContent = SaveParserLibrary.Nodes.parseNodes((EsfNode)pn, parseNodesContent, "", (skipNodesExport.Count == 0 ? null : this.skipNodesExport));
+            parseNodesContent = SaveParserLibrary.Nodes.parseNodes(pn, parseNodesContent, "", (skipNodesExport.Count == 0 ? null : this.skipNodesExport));
 
             String exportFile = Path.GetFileNameWithoutExtension(esfFileName) + "_SelectedNode.txt";
             export(exportFile, parseNodesContent);
@@ -376,8 +376,7 @@ namespace SaveViewer
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            String s = "Reading save file '" + filePath + "'... ";
-            this.l_Status_Text.Text = s;
+            this.l_Status_Text.Text = "Reading save file '" + filePath + "'... ";
             // Refresh paints the status text before LoadEsfFile blocks the UI thread.
             this.l_Status_Text.Refresh();
             esfFile = EsfLibrary.EsfCodecUtil.LoadEsfFile(filePath);
@@ -398,7 +397,6 @@ namespace SaveViewer
         private void resetTree()
         {
             rootNode = esfFile.RootNode as ParentNode;
-            var dummy = new TreeNode(rootNode.ToString());
 
             this.tv_Nodes.Nodes.Clear();
             // The root's Name "0" matches dictionary key 0, and its Tag and tooltip "0" start both
@@ -552,9 +550,8 @@ namespace SaveViewer
             int recordIndex = 0;
             ArrayList table = new ArrayList();
             int nonRecordIndex = 0;
-            // The node's value is expected to be its list of child entries. This cast throws for
-            // any other node type.
-            foreach (EsfNode e in ((EsfValueNode<List<EsfNode>>)pn).Value)
+            // The node's value is its list of child entries.
+            foreach (EsfNode e in pn.Value)
             {
                 // build rows
                 ArrayList row = new ArrayList();
@@ -586,11 +583,11 @@ namespace SaveViewer
                 String Code = e.TypeCode.ToString();
                 row.Add(Code);
 
-                Boolean pparent;
+                Boolean isParentNode;
                 if (e is ParentNode)
                 {
                     row.Add("[PN]");
-                    pparent = true;
+                    isParentNode = true;
                 }
                 else
                 {
@@ -598,12 +595,12 @@ namespace SaveViewer
                     // show "[PN]" in the VI/HT column instead.
                     row.Add(nonRecordIndex);
                     ++nonRecordIndex;
-                    pparent = false;
+                    isParentNode = false;
                 }
 
                 // Parent-node rows are hidden when "display records" is unchecked. Value rows are
                 // always shown.
-                if (displayRecords || (!displayRecords && !pparent))
+                if (displayRecords || (!displayRecords && !isParentNode))
                 {
                     table.Add(row);
                 }
@@ -622,7 +619,7 @@ namespace SaveViewer
             int t = 0;
             foreach (string s in headers)
             {
-                dataGridView.Columns[t].HeaderText = s.ToString();
+                dataGridView.Columns[t].HeaderText = s;
                 t++;
             }
 
@@ -685,22 +682,22 @@ namespace SaveViewer
             }
         }
 
-        private void tsmi_addBookmark_Click(object sender, EventArgs e)
+        private void tsmi_AddBookmark_Click(object sender, EventArgs e)
         {
-            String htmlPath = tv_Nodes.SelectedNode.ToolTipText;
+            String bookmarkPath = tv_Nodes.SelectedNode.ToolTipText;
             // The tooltip path is used as both key and value, and adding a path that is already
             // bookmarked does nothing.
-            if (bookmarks.ContainsKey(htmlPath))
+            if (bookmarks.ContainsKey(bookmarkPath))
             {
                 return;
             }
             ToolStripMenuItem mi = new ToolStripMenuItem();
-            mi.Text = htmlPath;
+            mi.Text = bookmarkPath;
 
             mi_Bookmark.DropDownItems.Add(mi);
             mi.Click += new System.EventHandler(tsmi_BookmarkItem_Click);
 
-            bookmarks.Add(htmlPath, htmlPath);
+            bookmarks.Add(bookmarkPath, bookmarkPath);
         }
 
         private void tsmi_ManageBookmarks_Click(object sender, EventArgs e)
@@ -819,7 +816,7 @@ namespace SaveViewer
             // This path holds node names separated by "|", unlike bookmark paths, which hold
             // indexes separated by "-".
             String[] path = treeNodePath.Split('|');
-            TreeNode t = (TreeNode)tv_Nodes.Nodes[0];
+            TreeNode t = tv_Nodes.Nodes[0];
             tv_Nodes.SelectedNode = t;
             // The root is populated explicitly so its children exist before the first name lookup.
             updateTree(t);
@@ -1346,7 +1343,7 @@ namespace SaveViewer
             this.tsmi_AddBookmark.Name = "tsmi_AddBookmark";
             this.tsmi_AddBookmark.Size = new System.Drawing.Size(185, 22);
             this.tsmi_AddBookmark.Text = "add bookmark";
-            this.tsmi_AddBookmark.Click += new System.EventHandler(this.tsmi_addBookmark_Click);
+            this.tsmi_AddBookmark.Click += new System.EventHandler(this.tsmi_AddBookmark_Click);
             // 
             // tsmi_OpenNode
             // 
