@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using System.Collections;
-
 namespace SaveViewer
 {
     public partial class Window_Bookmarks : Form
@@ -23,7 +21,6 @@ namespace SaveViewer
         public void setBookmarkData()
         {
             string[] columns = { "Name", "NodePath" };
-            ArrayList paths = new ArrayList();
 
             this.dgv_Bookmarks.Rows.Clear();
 
@@ -31,7 +28,7 @@ namespace SaveViewer
 
             for (int i = 0; i < columns.Length; i++)
             {
-                dgv_Bookmarks.Columns[i].HeaderText = columns[i].ToString();
+                dgv_Bookmarks.Columns[i].HeaderText = columns[i];
             }
 
             // Added after the two text columns so it becomes column 2, the index that the rows and

@@ -50,13 +50,11 @@ namespace SaveViewer
 
             foreach (EsfNode node in listNodes)
             {
-                String pathSplit = NodePathCreator.CreatePath(node, "|");
+                String path = NodePathCreator.CreatePath(node, "|");
 
                 // Drops the last character of the path, which is assumed to be a trailing "|"
                 // separator; an empty path would make Substring throw here.
-                pathSplit = pathSplit.Substring(0, pathSplit.Length - 1);
-                // Copied into a fresh local per iteration so each queued Invoke adds its own path.
-                String path = pathSplit;
+                path = path.Substring(0, path.Length - 1);
 
                 lb_Result.Invoke(new Action(() =>
                 {
@@ -93,12 +91,12 @@ namespace SaveViewer
 
         private void lb_Result_DoubleClick(object sender, EventArgs e)
         {
-            String var_treeNodePath = (String)lb_Result.SelectedItem;
+            String treeNodePath = (String)lb_Result.SelectedItem;
 
             // SelectedItem is null when the double-click lands with nothing selected.
-            if (var_treeNodePath != null)
+            if (treeNodePath != null)
             {
-                interfaceViewerScanner.goToTreeNode(var_treeNodePath);
+                interfaceViewerScanner.goToTreeNode(treeNodePath);
             }
         }
     }
