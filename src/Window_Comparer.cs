@@ -17,10 +17,10 @@ namespace SaveViewer
 	{
 		private System.Windows.Forms.Label l_FileA;
 		private System.Windows.Forms.Label l_FileB;
-		private System.Windows.Forms.Button b_Comapre;
+		private System.Windows.Forms.Button b_Compare;
 		private System.Windows.Forms.TextBox tb_FileA;
-		private System.Windows.Forms.Button b_FileASected;
-		private System.Windows.Forms.Button b_FileBSected;
+		private System.Windows.Forms.Button b_FileASelect;
+		private System.Windows.Forms.Button b_FileBSelect;
 		private System.Windows.Forms.TextBox tb_FileB;
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.MenuStrip menuStrip;
@@ -68,12 +68,12 @@ namespace SaveViewer
 
 		private void InitializeComponent()
 		{
-			this.b_Comapre = new System.Windows.Forms.Button();
+			this.b_Compare = new System.Windows.Forms.Button();
 			this.l_FileA = new System.Windows.Forms.Label();
 			this.l_FileB = new System.Windows.Forms.Label();
 			this.tb_FileA = new System.Windows.Forms.TextBox();
-			this.b_FileASected = new System.Windows.Forms.Button();
-			this.b_FileBSected = new System.Windows.Forms.Button();
+			this.b_FileASelect = new System.Windows.Forms.Button();
+			this.b_FileBSelect = new System.Windows.Forms.Button();
 			this.tb_FileB = new System.Windows.Forms.TextBox();
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
 			this.tsmi_Options = new System.Windows.Forms.ToolStripMenuItem();
@@ -91,15 +91,15 @@ namespace SaveViewer
 			this.gb_Files.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// b_Comapre
+			// b_Compare
 			// 
-			this.b_Comapre.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.b_Comapre.Location = new System.Drawing.Point(0, 100);
-			this.b_Comapre.Name = "b_Comapre";
-			this.b_Comapre.Size = new System.Drawing.Size(344, 20);
-			this.b_Comapre.TabIndex = 8;
-			this.b_Comapre.Text = "Compare";
-			this.b_Comapre.Click += new System.EventHandler(this.cmdCompare_Click);
+			this.b_Compare.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.b_Compare.Location = new System.Drawing.Point(0, 100);
+			this.b_Compare.Name = "b_Compare";
+			this.b_Compare.Size = new System.Drawing.Size(344, 20);
+			this.b_Compare.TabIndex = 8;
+			this.b_Compare.Text = "Compare";
+			this.b_Compare.Click += new System.EventHandler(this.cmdCompare_Click);
 			// 
 			// l_FileA
 			// 
@@ -127,25 +127,25 @@ namespace SaveViewer
 			this.tb_FileA.Size = new System.Drawing.Size(230, 20);
 			this.tb_FileA.TabIndex = 1;
 			// 
-			// b_FileASected
+			// b_FileASelect
 			// 
-			this.b_FileASected.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.b_FileASected.Location = new System.Drawing.Point(289, 3);
-			this.b_FileASected.Name = "b_FileASected";
-			this.b_FileASected.Size = new System.Drawing.Size(46, 22);
-			this.b_FileASected.TabIndex = 2;
-			this.b_FileASected.Text = "...";
-			this.b_FileASected.Click += new System.EventHandler(this.cmdSource_Click);
+			this.b_FileASelect.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.b_FileASelect.Location = new System.Drawing.Point(289, 3);
+			this.b_FileASelect.Name = "b_FileASelect";
+			this.b_FileASelect.Size = new System.Drawing.Size(46, 22);
+			this.b_FileASelect.TabIndex = 2;
+			this.b_FileASelect.Text = "...";
+			this.b_FileASelect.Click += new System.EventHandler(this.cmdSource_Click);
 			// 
-			// b_FileBSected
+			// b_FileBSelect
 			// 
-			this.b_FileBSected.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.b_FileBSected.Location = new System.Drawing.Point(289, 31);
-			this.b_FileBSected.Name = "b_FileBSected";
-			this.b_FileBSected.Size = new System.Drawing.Size(46, 23);
-			this.b_FileBSected.TabIndex = 5;
-			this.b_FileBSected.Text = "...";
-			this.b_FileBSected.Click += new System.EventHandler(this.cmdDestination_Click);
+			this.b_FileBSelect.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.b_FileBSelect.Location = new System.Drawing.Point(289, 31);
+			this.b_FileBSelect.Name = "b_FileBSelect";
+			this.b_FileBSelect.Size = new System.Drawing.Size(46, 23);
+			this.b_FileBSelect.TabIndex = 5;
+			this.b_FileBSelect.Text = "...";
+			this.b_FileBSelect.Click += new System.EventHandler(this.cmdDestination_Click);
 			// 
 			// tb_FileB
 			// 
@@ -238,10 +238,10 @@ namespace SaveViewer
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 15F));
 			this.tableLayoutPanel1.Controls.Add(this.l_FileA, 0, 0);
 			this.tableLayoutPanel1.Controls.Add(this.l_FileB, 0, 1);
-			this.tableLayoutPanel1.Controls.Add(this.b_FileASected, 2, 0);
+			this.tableLayoutPanel1.Controls.Add(this.b_FileASelect, 2, 0);
 			this.tableLayoutPanel1.Controls.Add(this.tb_FileB, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.tb_FileA, 1, 0);
-			this.tableLayoutPanel1.Controls.Add(this.b_FileBSected, 2, 1);
+			this.tableLayoutPanel1.Controls.Add(this.b_FileBSelect, 2, 1);
 			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 16);
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -267,7 +267,7 @@ namespace SaveViewer
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(344, 120);
 			this.Controls.Add(this.gb_Files);
-			this.Controls.Add(this.b_Comapre);
+			this.Controls.Add(this.b_Compare);
 			this.Controls.Add(this.menuStrip);
 			this.MainMenuStrip = this.menuStrip;
 			this.Name = "Window_Comparer";
@@ -387,9 +387,9 @@ namespace SaveViewer
 
 			try
 			{
-				double elaspedTime = 0;
+				double elapsedTime = 0;
 				DiffEngineLibrary.DiffEngine diff = new DiffEngineLibrary.DiffEngine();
-				elaspedTime = diff.ProcessDiff(aFile, bFile, 
+				elapsedTime = diff.ProcessDiff(aFile, bFile, 
 					this._level);
 
 				//producce human readable differences 
@@ -397,9 +397,9 @@ namespace SaveViewer
 
 				//show resutls to user
 				Window_Comparer_Result wtr = new Window_Comparer_Result(
-					(DiffList_TextFile) aFile,
-					(DiffList_TextFile) bFile, 
-					results, elaspedTime );
+					aFile,
+					bFile, 
+					results, elapsedTime );
 				// ShowDialog blocks until the result window closes, so the wait cursor stays until
 				// then.
 				wtr.ShowDialog();
@@ -437,14 +437,14 @@ namespace SaveViewer
 
 			try
 			{
-				double elaspedTime = 0;
+				double elapsedTime = 0;
 				DiffEngine diff = new DiffEngine();
-				elaspedTime = diff.ProcessDiff(aFile, bFile, 
+				elapsedTime = diff.ProcessDiff(aFile, bFile, 
 					this._level);
 
 				Window_Comparer_ResultsBinary wtr = new Window_Comparer_ResultsBinary(
 					diff.DiffReport(), 
-					elaspedTime );
+					elapsedTime );
 				wtr.ShowDialog();
 				wtr.Dispose();
 			}catch( Exception ex)

@@ -32,7 +32,7 @@ namespace SaveViewer.Tests
                 result.Close();
             });
 
-            get<Button>(window, "b_Comapre").PerformClick();
+            get<Button>(window, "b_Compare").PerformClick();
 
             Assert.Equal(new[]
             {
@@ -55,7 +55,7 @@ namespace SaveViewer.Tests
             });
             whenShown(f => f is Window_Comparer_Result, result => resultShown = true);
 
-            get<Button>(window, "b_Comapre").PerformClick();
+            get<Button>(window, "b_Compare").PerformClick();
             pump();
 
             Assert.Equal("Invalid File: File_A file name is invalid.", message);
